@@ -1,0 +1,41 @@
+using System;
+
+using NXOpen;
+
+/// <summary>
+/// Prints the description, or an empty line when it is null.
+/// </summary>
+public class GetParameterDescriptionCommand : NXClientCommand
+{
+    private const string usage =
+	"get_parameter_description <paramname> [<partfile>]";
+
+    private string parameter_name;
+    private string partfile;
+
+    public GetParameterDescriptionCommand (Session s, UF.UFSession ufs, string [] args)
+	: base (s, ufs, args)
+    {
+	if (args.Length < 2) {
+	    Error (usage);
+	    return;
+	}
+	parameter_name = args [1];
+	partfile = GetOption (args, part_option_name, 1);
+    }
+
+    public override void Execute () // throws Exception
+    {
+	Expression parameter = findExprByName (partfile, parameter_name);
+	if (parameter == null) {
+	    Error ("no parameter named `" + parameter_name + "' found");
+	    return;
+	}
+	if (parameter.Description == null) {
+	    PRLN ();
+	}
+	else {
+	    PRLN (parameter.Description);
+	}
+    }
+}
