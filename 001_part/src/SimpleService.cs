@@ -6,7 +6,6 @@ using System.Collections;
 using System.Threading;
 using NXOpen;
 using NXOpenUI;
-using NXOpen.Utilities;
 
 public class SimpleService
 {

@@ -2,7 +2,7 @@ using NXOpen;
 
 public class CloseCommand : OptionalPartCommand
 {
-    public CloseCommand (Session s, UF.UFSession ufs, string [] args)
+    public CloseCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -10,7 +10,7 @@ public class ClosePartCommand : RequiredPartCommand
 {
     private BasePart.CloseModified close_modified = BasePart.CloseModified.DontCloseModified;
 
-    public ClosePartCommand (Session s, UF.UFSession ufs, string [] args)
+    public ClosePartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	string force = GetOption (args, "force");

@@ -2,7 +2,7 @@ using NXOpen;
 
 public class CreateCommand : RequiredPartCommand
 {
-    public CreateCommand (Session s, UF.UFSession ufs, string [] args)
+    public CreateCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -1,6 +1,5 @@
 using NXOpen;
 using NXOpen.UF;
-using NXOpen.Utilities;
 
 /// <summary>
 /// Builds a line from a request of nine tokens; token 0 is not read here, tokens 1 and 2 give width

@@ -2,7 +2,7 @@ using NXOpen;
 
 public class CreatePartCommand : RequiredPartCommand
 {
-    public CreatePartCommand (Session s, UF.UFSession ufs, string [] args)
+    public CreatePartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -10,7 +10,7 @@ public class ExpressionsCommand : NXClientCommand
 {
     private string partfile;
 
-    public ExpressionsCommand (Session s, UF.UFSession ufs, string [] args)
+    public ExpressionsCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	partfile = GetOption (args, part_option_name);

@@ -5,7 +5,7 @@ using NXOpen;
 /// </summary>
 public class GetBodiesCommand : OptionalPartCommand
 {
-    public GetBodiesCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetBodiesCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -2,7 +2,7 @@ using NXOpen;
 
 public class GetOpenPartsCommand : NXClientCommand
 {
-    public GetOpenPartsCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetOpenPartsCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

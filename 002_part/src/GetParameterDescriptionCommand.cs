@@ -13,7 +13,7 @@ public class GetParameterDescriptionCommand : NXClientCommand
     private string parameter_name;
     private string partfile;
 
-    public GetParameterDescriptionCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetParameterDescriptionCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 2) {

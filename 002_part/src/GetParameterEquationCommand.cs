@@ -13,7 +13,7 @@ public class GetParameterEquationCommand : NXClientCommand
     private string parameter_name;
     private string partfile;
 
-    public GetParameterEquationCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetParameterEquationCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 2) {

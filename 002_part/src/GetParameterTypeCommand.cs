@@ -13,7 +13,7 @@ public class GetParameterTypeCommand : NXClientCommand
     private string parameter_name;
     private string partfile;
 
-    public GetParameterTypeCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetParameterTypeCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 2) {

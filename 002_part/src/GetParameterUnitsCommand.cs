@@ -14,7 +14,7 @@ public class GetParameterUnitsCommand : NXClientCommand
     private string parameter_name;
     private string partfile;
 
-    public GetParameterUnitsCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetParameterUnitsCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 2) {

@@ -13,7 +13,7 @@ public class GetParameterValueCommand : NXClientCommand
     private string parameter_name;
     private string partfile;
 
-    public GetParameterValueCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetParameterValueCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	// When the arguments are too short, usage is printed, the fields stay null and Execute still

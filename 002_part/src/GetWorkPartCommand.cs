@@ -2,7 +2,7 @@ using NXOpen;
 
 public class GetWorkPartCommand : NXClientCommand
 {
-    public GetWorkPartCommand (Session s, UF.UFSession ufs, string [] args)
+    public GetWorkPartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -2,7 +2,7 @@ using NXOpen;
 
 public class IsOpenCommand : RequiredPartCommand
 {
-    public IsOpenCommand (Session s, UF.UFSession ufs, string [] args)
+    public IsOpenCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

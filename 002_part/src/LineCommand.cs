@@ -2,7 +2,7 @@ using NXOpen;
 
 public class LineCommand : NXClientCommand
 {
-    public LineCommand (Session s, UF.UFSession ufs, string [] args)
+    public LineCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -7,7 +7,7 @@ public class MessageCommand : NXClientCommand
     private const string default_message = "The client program is posting this message.\n";
     private string message_text;
 
-    public MessageCommand (Session s, UF.UFSession ufs, string [] args)
+    public MessageCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	// With no second argument, a fixed default text is posted.

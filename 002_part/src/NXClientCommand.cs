@@ -14,7 +14,7 @@ public class NXClientCommand
     private const string okay_message = "okay";
 
     protected Session s;
-    protected UF.UFSession ufs;
+    protected NXOpen.UF.UFSession ufs;
 
     protected bool debug_output;
 
@@ -33,7 +33,7 @@ public class NXClientCommand
     /// <summary>
     /// args[0] is always the command name, so args must have at least one element.
     /// </summary>
-    protected NXClientCommand (Session s, UF.UFSession ufs, string [] args)
+    protected NXClientCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
     {
 	this.s = s;
 	this.ufs = ufs;

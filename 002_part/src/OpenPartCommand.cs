@@ -2,7 +2,7 @@ using NXOpen;
 
 public class OpenPartCommand : RequiredPartCommand
 {
-    public OpenPartCommand (Session s, UF.UFSession ufs, string [] args)
+    public OpenPartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

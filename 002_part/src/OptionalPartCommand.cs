@@ -5,7 +5,7 @@ using NXOpen;
 /// </summary>
 public class OptionalPartCommand : PartCommand
 {
-    public OptionalPartCommand (Session s, UF.UFSession ufs, string [] args)
+    public OptionalPartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	partfile = GetOption (args, part_option_name);

@@ -7,7 +7,7 @@ public class PartCommand : NXClientCommand
 {
     protected string partfile;
 
-    public PartCommand (Session s, UF.UFSession ufs, string [] args)
+    public PartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

@@ -7,13 +7,13 @@ public class PingCommand : NXClientCommand
     private const string ping_okay = "NX Okay";
     private const string ping_no = "No NX";
 
-    public PingCommand (Session s, UF.UFSession ufs, string [] args)
+    public PingCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }
 
     /// <summary>
-    /// Reading the session tag is enough to show the session answers; a socket failure reports that
+    /// Reading the session tag is enough to show the session answers; a refused connection reports that
     /// it does not.
     /// </summary>
     public override void Execute ()
@@ -21,7 +21,7 @@ public class PingCommand : NXClientCommand
 	try {
 	    Tag tag = GetSession ().Tag;
 	    PRLN (ping_okay);
-	} catch (SocketException) {
+	} catch (System.Runtime.Remoting.RemotingException) {
 	    PRLN (ping_no);
 	}
     }

@@ -6,7 +6,7 @@ using NXOpen;
 /// </summary>
 public class RequiredPartCommand : PartCommand
 {
-    public RequiredPartCommand (Session s, UF.UFSession ufs, string [] args)
+    public RequiredPartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length > 1) {

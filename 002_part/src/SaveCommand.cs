@@ -2,7 +2,7 @@ using NXOpen;
 
 public class SaveCommand : OptionalPartCommand
 {
-    public SaveCommand (Session s, UF.UFSession ufs, string [] args)
+    public SaveCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

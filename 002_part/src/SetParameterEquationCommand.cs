@@ -17,7 +17,7 @@ public class SetParameterEquationCommand : NXClientCommand
     private string units;
     private string partfile;
 
-    public SetParameterEquationCommand (Session s, UF.UFSession ufs, string [] args)
+    public SetParameterEquationCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 3) {

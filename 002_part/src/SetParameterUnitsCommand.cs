@@ -15,7 +15,7 @@ public class SetParameterUnitsCommand : NXClientCommand
     private string parameter_units;
     private string partfile;
 
-    public SetParameterUnitsCommand (Session s, UF.UFSession ufs, string [] args)
+    public SetParameterUnitsCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 3) {

@@ -15,7 +15,7 @@ public class SetParameterValueCommand : NXClientCommand
     private string parameter_value;
     private string partfile;
 
-    public SetParameterValueCommand (Session s, UF.UFSession ufs, string [] args)
+    public SetParameterValueCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
 	if (args.Length < 3) {

@@ -4,7 +4,7 @@ using NXOpen;
 
 public class SetWorkPartCommand : RequiredPartCommand
 {
-    public SetWorkPartCommand (Session s, UF.UFSession ufs, string [] args)
+    public SetWorkPartCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

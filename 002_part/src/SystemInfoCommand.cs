@@ -2,7 +2,7 @@ using NXOpen;
 
 public class SystemInfoCommand : NXClientCommand
 {
-    public SystemInfoCommand (Session s, UF.UFSession ufs, string [] args)
+    public SystemInfoCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }

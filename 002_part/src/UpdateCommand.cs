@@ -2,7 +2,7 @@ using NXOpen;
 
 public class UpdateCommand : OptionalPartCommand
 {
-    public UpdateCommand (Session s, UF.UFSession ufs, string [] args)
+    public UpdateCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
     }
