@@ -173,6 +173,7 @@ public class NXClient
     private static int serverPort = 61234;
     private static String programName = "nxclient";
     private static String usage = "Usage: " + programName + " <command> [<command arguments>]";
+    private static int exception = 0;
 
     // constructors
 
@@ -190,13 +191,13 @@ public class NXClient
             UFSession ufs = (UFSession)Activator.GetObject(typeof(UFSession), ufSessionURI);
 
             // Command errors, including unknown names and the usage message, are printed to
-            // standard output and swallowed, so Main still returns 0 for them; only an NXException
-            // escaping this block reaches the outer handlers.
+            // standard error, and Main returns 1 for them.
             try {
                 NXClientCommand command = getCommand(s, ufs, args);
                 command.Execute();
             } catch (Exception ex) {
-                Console.WriteLine(ex.Message);
+                Console.Error.WriteLine(ex.Message);
+                exception = 1;
             }
         }
         catch (NXOpen.NXException ex)
@@ -227,7 +228,6 @@ public class NXClient
     // main
     public static int Main(String[] args)
     {
-        int exception = 0;
         // Settings are read before the constructor runs because the constructor builds the server
         // URIs from serverHost and serverPort; reading them later would leave the defaults in use.
         getAppSettings();
@@ -239,8 +239,8 @@ public class NXClient
         {
             Console.OpenStandardError();
             Console.WriteLine(ex.ToString());
-            // Only an NXException thrown while the client is being constructed gives exit code 1;
-            // every other handled failure returns 0.
+            // An NXException thrown while the client is being constructed, or a failed command,
+            // gives exit code 1.
             exception = 1;
         }
         return exception;
