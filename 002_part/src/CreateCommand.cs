@@ -24,10 +24,11 @@ public class CreateCommand : RequiredPartCommand
 	    Okay ();
 	}
 	catch (NXException nxe) {
-	    // A "File already exists" error is swallowed, so no reply is printed at all.
+	    // A "File already exists" error is reported; any other library error is rethrown.
 	    if (nxe.Message != "File already exists") {
 		throw nxe;
 	    }
+	    Error (nxe.Message);
 	}
     }
 }

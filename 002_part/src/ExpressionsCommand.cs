@@ -96,6 +96,9 @@ public class ExpressionsCommand : NXClientCommand
     public override void Execute ()
     {
 	// Without part=, findPart returns the work part.
-	doExpressions (findPart (partfile));
+	Part part = findPart (partfile);
+	if (part == null)
+	    throw new NoSuchPartException (partfile);
+	doExpressions (part);
     }
 }

@@ -48,6 +48,9 @@ public class GetBodiesCommand : OptionalPartCommand
 
     public override void Execute ()
     {
-	doGetBodies (findPart (partfile));
+	NXOpen.Part part = findPart (partfile);
+	if (part == null)
+	    throw new NoSuchPartException (partfile);
+	doGetBodies (part);
     }
 }

@@ -27,6 +27,8 @@ public class GetParameterEquationCommand : NXClientCommand
 
     public override void Execute ()
     {
+	if (parameter_name == null)
+	    return;
 	Expression parameter = findExprByName (partfile, parameter_name);
 	if (parameter == null) {
 	    Error ("no parameter named `" + parameter_name + "' found");

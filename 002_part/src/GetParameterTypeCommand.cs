@@ -26,6 +26,8 @@ public class GetParameterTypeCommand : NXClientCommand
 
     public override void Execute () // throws Exception
     {
+	if (parameter_name == null)
+	    return;
 	Expression parameter = findExprByName (partfile, parameter_name);
 	if (parameter == null) {
 	    Error ("no parameter named `" + parameter_name + "' found");

@@ -16,8 +16,8 @@ public class GetParameterValueCommand : NXClientCommand
     public GetParameterValueCommand (Session s, NXOpen.UF.UFSession ufs, string [] args)
 	: base (s, ufs, args)
     {
-	// When the arguments are too short, usage is printed, the fields stay null and Execute still
-	// runs later.
+	// When the arguments are too short, usage is printed, the fields stay null and Execute then
+	// does nothing.
 	if (args.Length < 2) {
 	    Error (usage);
 	    return;
@@ -29,6 +29,8 @@ public class GetParameterValueCommand : NXClientCommand
 
     public override void Execute () // throws Exception
     {
+	if (parameter_name == null)
+	    return;
 	Expression parameter = findExprByName (partfile, parameter_name);
 	if (parameter == null) {
 	    Error ("no parameter named `" + parameter_name + "' found");

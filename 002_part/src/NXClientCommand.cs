@@ -156,7 +156,10 @@ public class NXClientCommand
 
     protected Expression [] getAllExpressions (string partfile)
     {
-	return getAllExpressions (findPart (partfile));
+	Part part = findPart (partfile);
+	if (part == null)
+	    throw new NoSuchPartException (partfile);
+	return getAllExpressions (part);
     }
 
     /// <summary>

@@ -279,7 +279,7 @@ public class BlockOriginCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Block block = (Features.Block) findFeature(tag);
+    Features.Block block = findFeature(tag) as Features.Block;
     if (block == null) {
       Error("no such block"); return;
     }
@@ -306,7 +306,7 @@ public class BlockHeightCommand : GeometryCommand
 
   public override void Execute() 
   {
-    Features.Block block = (Features.Block) findFeature(tag);
+    Features.Block block = findFeature(tag) as Features.Block;
     if (block == null) { Error("no such block"); return; }
     Features.BlockFeatureBuilder builder = 
       GetSession().Parts.Work.Features.CreateBlockFeatureBuilder(block);
@@ -328,7 +328,7 @@ public class BlockWidthCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Block block = (Features.Block) findFeature(tag);
+    Features.Block block = findFeature(tag) as Features.Block;
     if (block == null) { Error("no such block"); return; }
     Features.BlockFeatureBuilder builder = 
       GetSession().Parts.Work.Features.CreateBlockFeatureBuilder(block);
@@ -348,7 +348,7 @@ public class BlockLengthCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Block block = (Features.Block) findFeature(tag);
+    Features.Block block = findFeature(tag) as Features.Block;
     if (block == null) { 
       Error("no such block"); 
     }
@@ -419,7 +419,7 @@ public class ConeOriginCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cone cone = (Features.Cone) findFeature(tag);
+    Features.Cone cone = findFeature(tag) as Features.Cone;
     if (cone == null) { Error("no such cone"); return; }
     // As with blocks, the builder is only read here and never committed.
     Features.ConeBuilder builder = GetSession().Parts.Work.Features.CreateConeBuilder(cone);
@@ -441,7 +441,7 @@ public class ConeDirectionCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cone cone = (Features.Cone) findFeature(tag);
+    Features.Cone cone = findFeature(tag) as Features.Cone;
     if (cone == null) { Error("no such cone"); return; }
     Features.ConeBuilder builder = GetSession().Parts.Work.Features.CreateConeBuilder(cone);
     PRLN(builder.Axis.Direction.Vector.ToString());
@@ -462,7 +462,7 @@ public class ConeBaseRadiusCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cone cone = (Features.Cone) findFeature(tag);
+    Features.Cone cone = findFeature(tag) as Features.Cone;
     if (cone == null) { Error("no such cone"); return; }
     Features.ConeBuilder builder = GetSession().Parts.Work.Features.CreateConeBuilder(cone);
     // This prints the stored base-diameter expression text exactly as it was given at creation.
@@ -484,7 +484,7 @@ public class ConeTopRadiusCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cone cone = (Features.Cone) findFeature(tag);
+    Features.Cone cone = findFeature(tag) as Features.Cone;
     if (cone == null) { Error("no such cone"); return; }
     Features.ConeBuilder builder = GetSession().Parts.Work.Features.CreateConeBuilder(cone);
     PRLN(builder.TopDiameter.RightHandSide);
@@ -505,7 +505,7 @@ public class ConeHeightCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cone cone = (Features.Cone) findFeature(tag);
+    Features.Cone cone = findFeature(tag) as Features.Cone;
     if (cone == null) { Error("no such cone"); return; }
     Features.ConeBuilder builder = GetSession().Parts.Work.Features.CreateConeBuilder(cone);
     PRLN(builder.Height.RightHandSide);
@@ -566,7 +566,7 @@ public class CylinderOriginCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cylinder cylinder = (Features.Cylinder) findFeature(tag);
+    Features.Cylinder cylinder = findFeature(tag) as Features.Cylinder;
     if (cylinder == null) { Error("no such cylinder"); return; }
     Features.CylinderBuilder builder = 
       GetSession().Parts.Work.Features.CreateCylinderBuilder(cylinder);
@@ -588,7 +588,7 @@ public class CylinderDirectionCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cylinder cylinder = (Features.Cylinder) findFeature(tag);
+    Features.Cylinder cylinder = findFeature(tag) as Features.Cylinder;
     if (cylinder == null) {
       Error("no such cylinder"); 
     }
@@ -614,7 +614,7 @@ public class CylinderRadiusCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Cylinder cylinder = (Features.Cylinder) findFeature(tag);
+    Features.Cylinder cylinder = findFeature(tag) as Features.Cylinder;
     if (cylinder == null) { Error("no such cylinder"); }
     else {
       Features.CylinderBuilder builder = GetSession().Parts.Work.Features.CreateCylinderBuilder(cylinder);
@@ -677,7 +677,7 @@ public class SphereCentreCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Sphere sphere = (Features.Sphere) findFeature(tag);
+    Features.Sphere sphere = findFeature(tag) as Features.Sphere;
     if (sphere == null) { Error("no such sphere"); return; }
     Features.SphereBuilder builder = GetSession().Parts.Work.Features.CreateSphereBuilder(sphere);
     // This reads the coordinates of the point the sphere refers to.
@@ -698,7 +698,7 @@ public class SphereRadiusCommand : GeometryCommand
   }
 
   public override void Execute() {
-    Features.Sphere sphere = (Features.Sphere) findFeature(tag);
+    Features.Sphere sphere = findFeature(tag) as Features.Sphere;
     if (sphere == null) { Error("no such sphere"); return; }
     Features.SphereBuilder builder = GetSession().Parts.Work.Features.CreateSphereBuilder(sphere);
     NXOpen.Expression diam = builder.Diameter;

@@ -36,6 +36,7 @@ public class OpenPartCommand : RequiredPartCommand
 	    if (nxe.Message != "File already exists") {
 		throw nxe;
 	    }
+	    Error (nxe.Message);
 	}
     }
 }

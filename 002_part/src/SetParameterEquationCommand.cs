@@ -33,6 +33,8 @@ public class SetParameterEquationCommand : NXClientCommand
 
     public override void Execute ()
     {
+	if (paramname == null)
+	    return;
 	Expression expr = findExprByName (partfile, paramname);
 
 	if (expr == null) {

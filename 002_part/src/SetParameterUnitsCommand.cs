@@ -30,6 +30,8 @@ public class SetParameterUnitsCommand : NXClientCommand
 
     public override void Execute () // throws Exception
     {
+	if (parameter_name == null)
+	    return;
 	Expression parameter = findExprByName (partfile, parameter_name);
 	if (parameter == null) {
 	    Error ("no parameter named `" + parameter_name + "' found");

@@ -29,6 +29,8 @@ public class SetParameterValueCommand : NXClientCommand
 
     public override void Execute () // throws Exception
     {
+	if (parameter_name == null)
+	    return;
 	Expression expr = findExprByName (partfile, parameter_name);
 	if (expr == null) {
 	    Error ("no expression named `" + parameter_name + "' found");
