@@ -16,9 +16,9 @@ public class ExpressionsCommand : NXClientCommand
 	partfile = GetOption (args, part_option_name);
     }
 
-    private void doExpressions (Part part)
+    private void doExpressions (string partfile)
     {
-	foreach (NXOpen.Expression expr in getAllExpressions (part)) {
+	foreach (NXOpen.Expression expr in getAllExpressions (partfile)) {
 	    if (debug_output) {
 		PR ("Expression");
 		PR (": Type = " + expr.Type);
@@ -95,10 +95,7 @@ public class ExpressionsCommand : NXClientCommand
 
     public override void Execute ()
     {
-	// Without part=, findPart returns the work part.
-	Part part = findPart (partfile);
-	if (part == null)
-	    throw new NoSuchPartException (partfile);
-	doExpressions (part);
+	// Without part=, findPart returns the work part; a part that is not open throws.
+	doExpressions (partfile);
     }
 }
