@@ -38,7 +38,7 @@ public class SimpleService
       provider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
       IDictionary ht = new Hashtable();
       ht["port"] = port;
-      TcpChannel channel = new TcpChannel(ht, null, (IServerChannelSinkProvider) provider);
+      TcpChannel channel = new TcpChannel(ht, null, provider);
       ChannelServices.RegisterChannel(channel, false);
       RemotingServices.Marshal(theSession, "Session");
       RemotingServices.Marshal(theUFSession, "UFSession");

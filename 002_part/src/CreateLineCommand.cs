@@ -15,8 +15,8 @@ public class CreateLineCommand : GeometryCommand
         // points.
         if (args.Length == 9)
         {
-            width = GeometryCommand.getWidth(args[1]);
-            style = GeometryCommand.getStyle(args[2]);
+            width = getWidth(args[1]);
+            style = getStyle(args[2]);
 
             double ux = System.Convert.ToDouble(args[3]);
             double uy = System.Convert.ToDouble(args[4]);
@@ -34,15 +34,15 @@ public class CreateLineCommand : GeometryCommand
 
     public override void Execute()
     {
-        Line line = this.s.Parts.Work.Curves.CreateLine(this.u, this.v);
+        Line line = s.Parts.Work.Curves.CreateLine(u, v);
         line.LineFont = style;
         line.LineWidth = width;
         line.Layer = 2;
 
         // The new line is on layer 2, so that layer is made selectable.
-        this.s.Parts.Work.Layers.SetState(2, Layer.State.Selectable);  
-        this.s.Parts.Work.Views.WorkView.Fit();
+        s.Parts.Work.Layers.SetState(2, Layer.State.Selectable);  
+        s.Parts.Work.Views.WorkView.Fit();
 
-        NXClientCommand.Okay();
+        Okay();
     }
 }
