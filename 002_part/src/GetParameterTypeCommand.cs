@@ -37,7 +37,7 @@ public class GetParameterTypeCommand : NXClientCommand
 	    PRLN ();
 	}
 	else {
-	    PRLN (parameter.Type == null ? "" : parameter.Type);
+	    PRLN (parameter.Type);
 	}
     }
 }

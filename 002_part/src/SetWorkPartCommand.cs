@@ -17,11 +17,10 @@ public class SetWorkPartCommand : RequiredPartCommand
 	NXOpen.Part part = findPart (partfile);
 	if (part == null)
 	    throw new NoSuchPartException (partfile);
-	// This local hides the session field, hence the use of this.s below.
-	PartLoadStatus s;
+	PartLoadStatus status;
 	// The part is displayed before it is made the work part.
-	this.s.Parts.SetDisplay (part, true, false, out s);
-	this.s.Parts.SetWork (part);
+	s.Parts.SetDisplay (part, true, false, out status);
+	s.Parts.SetWork (part);
 	Okay ();
     }
 }
