@@ -179,7 +179,7 @@ public class NXClientCommand
 	    }
 	}
 
-	NXOpen.Expression [] retval = new NXOpen.Expression [arr.ToArray().Length];
+	NXOpen.Expression [] retval = new NXOpen.Expression [arr.Count];
 	System.Array.Copy (arr.ToArray(), retval, retval.Length);
 	return retval;
     }

@@ -531,8 +531,6 @@ public class CreateCylinderCommand : GeometryCommand
     // The diameter is parsed to a double here and turned back into text in Execute. Both steps use
     // the current culture, so "2.5" can come back as "2,5" under a comma locale.
     this.diam = Convert.ToDouble(args[7]);
-
-    Part part = s.Parts.Work;
   }
 
   public override void Execute() {
